@@ -1,0 +1,8 @@
+namespace Encore.PatientDeviceMessage.Contract
+{
+    public static class Common
+    {
+        public  static int AdjustRecurrenceCount = -2;
+        
+    }
+}
