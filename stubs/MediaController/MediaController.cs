@@ -1,14 +1,10 @@
-// Stand-in for Encore's media controller, which writes to a patient's SD card, a device layer
-// that can't be had here: it writes the file into the folder that the descriptor names.
+// Stand-in for Encore's media controller, an SD card device layer: it writes into the folder MediaPath.
 using System.IO;
 
 namespace Encore.MediaController.Common
 {
     public class MediaDescriptor
     {
-        /// <summary>
-        /// The card's folder
-        /// </summary>
         public string MediaPath { get; set; }
     }
 

@@ -18,9 +18,6 @@ namespace Encore.BusinessAreas.Infrastructure.Contracts
 
         protected abstract IEnumerable<TypeDefinition> RegisterSupportedTypes();
 
-        /// <summary>
-        /// Creates the class registered for the interface T, loading its assembly by name.
-        /// </summary>
         public T GetObject<T>()
         {
             TypeDefinition definition = RegisterSupportedTypes().First(type => type.Interface == typeof(T));

@@ -8,9 +8,6 @@ namespace Encore.DataContainers
         Messages_PatientDevice_Cleared
     }
 
-    /// <summary>
-    /// An interaction with a patient's device
-    /// </summary>
     public abstract class InteractionData
     {
         public abstract InteractionTypes InteractionType { get; }
