@@ -7,7 +7,7 @@ namespace Encore.PatientDeviceMessage.Contract
 {
     public interface IProcessPatientMessages
     {
-        void AddNewInteractionForPatientMessage(MessageInteraction patientMesssages, string userName);
+        void AddNewInteractionForPatientMessage(MessageInteraction messageInteraction, string userName);
 
         void DeletePatientMessagesByPatient(int patientID, string userName);
 

@@ -15,10 +15,10 @@ namespace Encore.PatientDeviceMessage.BW
 
         private readonly RetrievePatientMessagesBW _retrievePatientMessages = new RetrievePatientMessagesBW();
 
-        public void AddNewInteractionForPatientMessage(MessageInteraction patientMesssages, string userName)
+        public void AddNewInteractionForPatientMessage(MessageInteraction messageInteraction, string userName)
         {
-            patientMesssages.UserName = userName;
-            _dataAccess.InsertInteraction(patientMesssages, _retrievePatientMessages.GetPatientMessages(userName, 0, patientMesssages.PatientID).Messages);
+            messageInteraction.UserName = userName;
+            _dataAccess.InsertInteraction(messageInteraction, _retrievePatientMessages.GetPatientMessages(userName, 0, messageInteraction.PatientID).Messages);
         }
 
         public void DeletePatientMessagesByPatient(int patientID, string userName)
