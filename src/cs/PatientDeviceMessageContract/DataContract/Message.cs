@@ -40,7 +40,6 @@ namespace Encore.PatientDeviceMessage.Contract
             return (this.MessageID == message.MessageID) &&
                     (this.MessageText == message.MessageText) &&
                     (this.EffectiveDate == message.EffectiveDate) &&
-                    (this.ExpectedEndDate == message.ExpectedEndDate) &&
                     (this.RecurrenceInterval == message.RecurrenceInterval) &&
                     (this.RecurrenceCount == message.RecurrenceCount) &&
                     (this.MessageState == message.MessageState) &&
